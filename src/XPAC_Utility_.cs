@@ -75,7 +75,7 @@ namespace XPAC_Utility
             }
             else if (cPU == "R3600")
             {
-                key = Registry.LocalMachine.OpenSubKey(@"\Drivers\Display\RDC\ModeInfo", true);
+                key = Registry.LocalMachine.OpenSubKey(@"Drivers\Display\RDC\ModeInfo", true);
                 key.SetValue("ModeWidth", XResolution, RegistryValueKind.DWord);
                 key.SetValue("ModeHeight", YResolution, RegistryValueKind.DWord);
                 switch (comboBox1.SelectedIndex)
