@@ -40,25 +40,43 @@ namespace XPAC_Utility
             get { return Convert.ToUInt32(Resolution.Split('x')[1]); }
         }
 
-        // The path is "HKEY_LOCAL_MACHINE\<key>\<value name>"; a missing key is created.
+        // The path is "HKEY_LOCAL_MACHINE\<key>\<value name>": the key, created when missing, is
+        // opened whole, as Mono's registry takes a key named "/" (Comm\HTTPD\VROOTS\/) only so.
+        private static RegistryKey OpenReg(string path, out string name)
+        {
+            int first = path.IndexOf('\\');
+            int last = path.LastIndexOf('\\');
+            name = path.Substring(last + 1);
+            return Registry.LocalMachine.CreateSubKey(path.Substring(first + 1, last - first - 1));
+        }
+
         private void SetReg(string path, uint value)
         {
-            int last = path.LastIndexOf('\\');
-            Registry.SetValue(path.Substring(0, last), path.Substring(last + 1), (int)value, RegistryValueKind.DWord);
+            string name;
+            using (RegistryKey key = OpenReg(path, out name))
+            {
+                key.SetValue(name, (int)value, RegistryValueKind.DWord);
+            }
         }
 
         // The size is the device's buffer size in characters; the whole string is stored.
         private void SetReg(string path, string value, int size)
         {
-            int last = path.LastIndexOf('\\');
-            Registry.SetValue(path.Substring(0, last), path.Substring(last + 1), value, RegistryValueKind.String);
+            string name;
+            using (RegistryKey key = OpenReg(path, out name))
+            {
+                key.SetValue(name, value, RegistryValueKind.String);
+            }
         }
 
-        // A missing key or value reads 0.
+        // A missing value reads 0.
         private uint GetReg(string path)
         {
-            int last = path.LastIndexOf('\\');
-            return Convert.ToUInt32(Registry.GetValue(path.Substring(0, last), path.Substring(last + 1), 0));
+            string name;
+            using (RegistryKey key = OpenReg(path, out name))
+            {
+                return Convert.ToUInt32(key.GetValue(name, 0));
+            }
         }
 
         // "ATOM", "LX800" or "R3600", as the device registry names its CPU.

@@ -143,7 +143,7 @@ namespace XPAC_Utility
                 byte[] buffer = new byte[User_PWD_len];
                 // EEPROM access is opened for the read and closed again before the registry write.
                 Memory.EnableEEPROM(true);
-                Memory.ReadMemory(0xa5, buffer, 20, 1);
+                Memory.ReadMemory(0x238e1, buffer, 20, 1);
                 if ((buffer[0] == 0x72) && (buffer[1] == 0x21))
                 {
                     menuItem3.Enabled = true;

@@ -46,21 +46,30 @@ namespace XPAC_Utility.Tests
                 }
             };
             closer.Start();
-            object control = Get<object>(name);
-            if (control is MenuItem)
+            try
             {
-                ((MenuItem)control).PerformClick();
+                object control = Get<object>(name);
+                if (control is MenuItem)
+                {
+                    ((MenuItem)control).PerformClick();
+                }
+                else
+                {
+                    typeof(Control).GetMethod("OnClick", Private).Invoke(control, new object[] { EventArgs.Empty });
+                }
             }
-            else
+            finally
             {
-                typeof(Control).GetMethod("OnClick", Private).Invoke(control, new object[] { EventArgs.Empty });
+                closer.Dispose();
             }
-            closer.Dispose();
         }
 
         protected static object Reg(string key, string name)
         {
-            return Registry.GetValue(@"HKEY_LOCAL_MACHINE\" + key, name, null);
+            using (RegistryKey opened = Registry.LocalMachine.OpenSubKey(key))
+            {
+                return opened.GetValue(name);
+            }
         }
 
         protected static void SetReg(string key, string name, object value)
