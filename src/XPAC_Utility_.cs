@@ -766,9 +766,11 @@ namespace XPAC_Utility
                         // Unlike RegComPortInfo, this is derived from the slot number i, not the
                         // port. For slots 1 to 4 it equals i, and slot 5 gives 1.
                         int num7 = (i > 4) ? (i - 4) : i;
-                        int num8 = iStartIndex / 8;
+                        // strArray holds one prefix a slot, so row r of a counter (counter / 8)
+                        // is the entry 2 * r: MSA, MSB, MSC and MSD stand at 0, 2, 4 and 6.
+                        int num8 = (iStartIndex / 8) * 2;
                         int num9 = (iStartIndex % 8) + 1;
-                        int num10 = num / 8;
+                        int num10 = (num / 8) * 2;
                         int num11 = (num % 8) + 1;
                         switch (moduleName)
                         {
