@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
@@ -39,20 +38,12 @@ namespace XPAC_Utility.Tests
         [InlineData("R3600", true, true, "6", 3, "COM6 COM7 COM8 COM9 COM10 COM11 COM12 COM13 COM33 COM34 COM35 COM36 COM37 COM38 COM39 COM40 COM14 COM15 COM16 COM17 COM18 COM19 COM20 COM21 COM22 COM23 COM24 COM25")]
         public void SaveMapsEveryPortOnce(string cpu, bool comx, bool sequential, string start, int mode, string expected)
         {
-            string saved = Environment.GetEnvironmentVariable("PACNET_MODULES");
-            Environment.SetEnvironmentVariable("PACNET_MODULES", Modules);
-            try
-            {
-                SetReg("LANNOTRA", "CPU", cpu);
-                Get<RadioButton>(comx ? "rbtn_COMx" : "rbtn_MSx").Checked = true;
-                Get<RadioButton>(sequential ? "rbtn_SeqOrder" : "rbtn_DefaultOrder").Checked = true;
-                Get<TextBox>("txt_ComPortStartNum").Text = start;
-                Click("btn_ComSaveReg");
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("PACNET_MODULES", saved);
-            }
+            SetDevice("PACNET_MODULES", Modules);
+            SetReg("LANNOTRA", "CPU", cpu);
+            Get<RadioButton>(comx ? "rbtn_COMx" : "rbtn_MSx").Checked = true;
+            Get<RadioButton>(sequential ? "rbtn_SeqOrder" : "rbtn_DefaultOrder").Checked = true;
+            Get<TextBox>("txt_ComPortStartNum").Text = start;
+            Click("btn_ComSaveReg");
             string[] ports = Ports(cpu, cpu == "R3600" ? "VPCOM16550.Dll" : "COM.Dll");
             Assert.Equal(expected.Split(' '), ports);
             Assert.Equal(ports.Length, ports.Distinct().Count());

@@ -85,42 +85,30 @@ namespace XPAC_Utility.Tests
         [Fact]
         public void BatteriesAndTemperatureAreShown()
         {
-            string[] names = { "PACNET_CPUTYPE", "PACNET_BATTERY", "PACSDK_CPU_TEMPERATURE" };
-            string[] saved = names.Select(Environment.GetEnvironmentVariable).ToArray();
-            try
-            {
-                SetReg("LANNOTRA", "CPU", "ATOM");
-                Environment.SetEnvironmentVariable("PACNET_CPUTYPE", "0");
-                Environment.SetEnvironmentVariable("PACNET_BATTERY", "1,0,0");
-                Tick();
-                AssertBattery(1, "OK", Color.Black);
-                AssertBattery(2, "Need to change(low power)", Color.Red);
-                AssertBattery(3, "", Get<TextBox>("txtbBattery3").ForeColor);
-                Tick();
-                AssertBattery(2, "", Color.Red);
+            SetReg("LANNOTRA", "CPU", "ATOM");
+            SetDevice("PACNET_CPUTYPE", "0");
+            SetDevice("PACNET_BATTERY", "1,0,0");
+            Tick();
+            AssertBattery(1, "OK", Color.Black);
+            AssertBattery(2, "Need to change(low power)", Color.Red);
+            AssertBattery(3, "", Get<TextBox>("txtbBattery3").ForeColor);
+            Tick();
+            AssertBattery(2, "", Color.Red);
 
-                Environment.SetEnvironmentVariable("PACNET_CPUTYPE", "2");
-                Environment.SetEnvironmentVariable("PACNET_BATTERY", "1,1,1");
-                Environment.SetEnvironmentVariable("PACSDK_CPU_TEMPERATURE", "52");
-                Tick();
-                AssertBattery(2, "OK", Color.Black);
-                AssertBattery(3, "OK", Color.Black);
-                Assert.Equal("52 °C", Get<TextBox>("textBox2").Text);
+            SetDevice("PACNET_CPUTYPE", "2");
+            SetDevice("PACNET_BATTERY", "1,1,1");
+            SetDevice("PACSDK_CPU_TEMPERATURE", "52");
+            Tick();
+            AssertBattery(2, "OK", Color.Black);
+            AssertBattery(3, "OK", Color.Black);
+            Assert.Equal("52 °C", Get<TextBox>("textBox2").Text);
 
-                SetReg("LANNOTRA", "CPU", "R3600");
-                Environment.SetEnvironmentVariable("PACNET_CPUTYPE", "0");
-                Environment.SetEnvironmentVariable("PACNET_BATTERY", "0,0,1");
-                Tick();
-                AssertBattery(1, "OK", Color.Black);
-                AssertBattery(3, "Low Power", Color.Red);
-            }
-            finally
-            {
-                for (int i = 0; i < names.Length; i++)
-                {
-                    Environment.SetEnvironmentVariable(names[i], saved[i]);
-                }
-            }
+            SetReg("LANNOTRA", "CPU", "R3600");
+            SetDevice("PACNET_CPUTYPE", "0");
+            SetDevice("PACNET_BATTERY", "0,0,1");
+            Tick();
+            AssertBattery(1, "OK", Color.Black);
+            AssertBattery(3, "Low Power", Color.Red);
         }
     }
 }

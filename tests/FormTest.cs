@@ -17,6 +17,8 @@ namespace XPAC_Utility.Tests
         protected readonly XPAC_Utility Form = new XPAC_Utility();
         // The texts of the message boxes shown, in order.
         protected readonly List<string> Messages = new List<string>();
+        // The device state (stand-ins' environment variables) a test set, with the values to restore.
+        private readonly Dictionary<string, string> device = new Dictionary<string, string>();
 
         protected FormTest()
         {
@@ -26,6 +28,19 @@ namespace XPAC_Utility.Tests
         public void Dispose()
         {
             Form.Dispose();
+            foreach (KeyValuePair<string, string> saved in device)
+            {
+                Environment.SetEnvironmentVariable(saved.Key, saved.Value);
+            }
+        }
+
+        protected void SetDevice(string variable, string value)
+        {
+            if (!device.ContainsKey(variable))
+            {
+                device[variable] = Environment.GetEnvironmentVariable(variable);
+            }
+            Environment.SetEnvironmentVariable(variable, value);
         }
 
         protected T Get<T>(string name)
