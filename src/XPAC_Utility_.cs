@@ -888,9 +888,9 @@ namespace XPAC_Utility
             string cPU = GetCPU();
             if (this.rbtn_COMx.Checked)
             {
-                // Convert.ToInt32 throws on empty or non-numeric text. Values below 6 are raised
-                // to 6, and the box shows the corrected value.
-                int iStartIndex = Convert.ToInt32(this.txt_ComPortStartNum.Text);
+                // Empty or non-numeric text reads 0. Values below 6 are raised to 6, and the box
+                // shows the corrected value.
+                int.TryParse(this.txt_ComPortStartNum.Text, out int iStartIndex);
                 if (iStartIndex < 6)
                 {
                     iStartIndex = 6;

@@ -26,10 +26,11 @@ namespace XPAC_Utility.Tests
             }).ToArray();
         }
 
-        // J15: each of the four modes gives every port its own name; a start below 6 becomes 6.
+        // J15: each of the four modes gives every port its own name; a start below 6, or none, becomes 6.
         [Theory]
         [InlineData("ATOM", false, false, "6", 0, Own)]
         [InlineData("ATOM", true, false, "3", 1, Com6)]
+        [InlineData("ATOM", true, false, "", 1, Com6)]
         [InlineData("ATOM", false, true, "6", 2, "MSA1 MSA2 MSA3 MSA4 MSA5 MSA6 MSD4 MSD3 MSA7 MSD2 MSD1 MSC8 MSC7 MSC6 MSC5 MSC4 MSA8 MSB1 MSB2 MSB3 MSB4 MSB5 MSB6 MSB7 MSB8 MSC1 MSC2 MSC3")]
         [InlineData("ATOM", true, true, "6", 3, "COM6 COM7 COM8 COM9 COM10 COM11 COM33 COM34 COM12 COM35 COM36 COM37 COM38 COM39 COM40 COM41 COM13 COM14 COM15 COM16 COM17 COM18 COM19 COM20 COM21 COM22 COM23 COM24")]
         [InlineData("R3600", false, false, "6", 0, Own)]
