@@ -396,7 +396,7 @@ namespace XPAC_Utility
                 // rebuilt from zero.
                 int index = 0;
                 bool flag = true;
-                string pszUser = "           ";
+                string pszUser = new string(' ', 100);
                 FTPAccountIdx = 0;
                 while (flag)
                 {

@@ -56,9 +56,10 @@ namespace XPAC_Utility.Tests
             Assert.Empty(ListedUsers());
             Add("ann", "pw1");
             Add("ben", "pw2");
+            Add("administrator1", "pw4");
             Add("", "pw3");
             Add("carl", new string('x', 21));
-            Assert.Equal(new[] { "ann", "ben" }, ListedUsers());
+            Assert.Equal(new[] { "ann", "ben", "administrator1" }, ListedUsers());
             Assert.Equal(new[] { "Either user name field or password field can't be null!", "The length of input characters must be less than 20" }, Messages);
 
             ListViewItem ben = Get<ListView>("listViewFTP").Items[1];
@@ -66,7 +67,7 @@ namespace XPAC_Utility.Tests
             ben.Selected = true;
             Assert.StartsWith("ben\0", Get<TextBox>("txtFTPUsername").Text);
             Click("btnFTPLogin_Del");
-            Assert.Equal(new[] { "ann" }, ListedUsers());
+            Assert.Equal(new[] { "ann", "administrator1" }, ListedUsers());
         }
 
         private void Tick()
