@@ -760,12 +760,11 @@ namespace XPAC_Utility
                     else if (iType == 2)
                     {
                         string lpModuleID = "";
-                        // The module type is read once per slot. All 4 ports of a slot therefore
-                        // go through the same case.
+                        // The module type is read once per slot. Each of its 4 ports then takes a
+                        // counter by its position within the module, as in RegComPortInfo.
                         int moduleName = Sys.GetModuleName((byte)i, ref lpModuleID);
-                        // Unlike RegComPortInfo, this is derived from the slot number i, not the
-                        // port. For slots 1 to 4 it equals i, and slot 5 gives 1.
-                        int num7 = (i > 4) ? (i - 4) : i;
+                        // Port position within its own module, from 1 to 4.
+                        int num7 = j + 1;
                         // strArray holds one prefix a slot, so row r of a counter (counter / 8)
                         // is the entry 2 * r: MSA, MSB, MSC and MSD stand at 0, 2, 4 and 6.
                         int num8 = (iStartIndex / 8) * 2;
@@ -840,7 +839,7 @@ namespace XPAC_Utility
                         key2.SetValue("Dll", "VPCOM16550.Dll");
                         string str2 = "";
                         int num12 = Sys.GetModuleName((byte)i, ref str2);
-                        int num13 = (i > 4) ? (i - 4) : i;
+                        int num13 = j + 1;
                         switch (num12)
                         {
                             case 0x90:
