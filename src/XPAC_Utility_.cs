@@ -347,9 +347,8 @@ namespace XPAC_Utility
                 if (item != null)
                 {
                     this.listViewFTP.Items.Remove(item);
-                    // The user name comes from the text box, not the removed row. The selection
-                    // handler fills that box when a row is clicked.
-                    NTLMDeleteUser(this.txtFTPUsername.Text);
+                    // The user deleted is the one on the removed row.
+                    NTLMDeleteUser(item.Text);
                     this.txtFTPUsername.Text = "";
                     this.txtFTPPassword.Text = "";
                     this.FTPAccountIdx--;

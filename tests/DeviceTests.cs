@@ -68,6 +68,14 @@ namespace XPAC_Utility.Tests
             Assert.StartsWith("ben\0", Get<TextBox>("txtFTPUsername").Text);
             Click("btnFTPLogin_Del");
             Assert.Equal(new[] { "ann", "administrator1" }, ListedUsers());
+
+            // The focused row's user is deleted, though an Add has since emptied the name box.
+            ListViewItem ann = Get<ListView>("listViewFTP").Items[0];
+            ann.Focused = true;
+            ann.Selected = true;
+            Add("dave", "pw5");
+            Click("btnFTPLogin_Del");
+            Assert.Equal(new[] { "administrator1", "dave" }, ListedUsers());
         }
 
         private void Tick()
