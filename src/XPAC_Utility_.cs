@@ -576,6 +576,10 @@ namespace XPAC_Utility
                     // Skips MSD5 to MSD8, so the MSD row only ever has ports 1 to 4.
                     if ((strArray[i] != "MSD") || (j <= 4))
                     {
+                        if (key2 != null)
+                        {
+                            key2.Close();
+                        }
                         key2 = key.CreateSubKey(strArray[i] + j.ToString());
                         if (iType == 0)
                         {
@@ -713,7 +717,7 @@ namespace XPAC_Utility
                     }
                 }
             }
-            // key2 holds only the last key created. Earlier subkeys are never closed here.
+            // Each earlier subkey was closed before the next was created; key2 is the last one.
             key2.Close();
             key.Close();
         }
@@ -749,6 +753,10 @@ namespace XPAC_Utility
             {
                 for (int j = 0; j < 4; j++)
                 {
+                    if (key2 != null)
+                    {
+                        key2.Close();
+                    }
                     key2 = Registry.LocalMachine.CreateSubKey(subkey + @"\BPMSerialS" + i.ToString() + "P" + j.ToString());
                     if (iType == 0)
                     {
