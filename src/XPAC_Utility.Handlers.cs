@@ -15,10 +15,10 @@ namespace XPAC_Utility
         private void buttonDisplay_Click(object sender, EventArgs e)
         {
             RegistryKey key;
-            string cPU = GetCPU();
+            string cpu = GetCPU();
             // Each CPU keeps its display settings in a different registry place. Any other CPU
             // string writes nothing but still shows the reboot prompt.
-            if (cPU == "ATOM")
+            if (cpu == "ATOM")
             {
                 SetReg("HKEY_LOCAL_MACHINE\\Drivers\\Display\\Intel\\ALL\\1\\General\\Width", XResolution);
                 SetReg("HKEY_LOCAL_MACHINE\\Drivers\\Display\\Intel\\ALL\\1\\General\\Height", YResolution);
@@ -50,7 +50,7 @@ namespace XPAC_Utility
                     SetReg("HKEY_LOCAL_MACHINE\\Drivers\\Display\\Intel\\ALL\\1\\General\\Depth", (uint)0x20);
                 }
             }
-            else if (cPU == "LX800")
+            else if (cpu == "LX800")
             {
                 string str2 = new string(' ', 0x20);
 
@@ -73,7 +73,7 @@ namespace XPAC_Utility
                 }
                 SetReg("HKEY_LOCAL_MACHINE\\SOFTWARE\\Geode\\Resolution", str2, Resolution.Length);
             }
-            else if (cPU == "R3600")
+            else if (cpu == "R3600")
             {
                 key = Registry.LocalMachine.OpenSubKey(@"Drivers\Display\RDC\ModeInfo", true);
                 key.SetValue("ModeWidth", XResolution, RegistryValueKind.DWord);
@@ -419,8 +419,8 @@ namespace XPAC_Utility
         /// </summary>
         private void BatteryState(int BatteryNo)
         {
-            string cPU = GetCPU();
-            if ((cPU == "ATOM") || (cPU == "LX800"))
+            string cpu = GetCPU();
+            if ((cpu == "ATOM") || (cpu == "LX800"))
             {
                 switch (Sys.GetBatteryLevel(BatteryNo))
                 {
@@ -459,7 +459,7 @@ namespace XPAC_Utility
                         break;
                 }
             }
-            else if (cPU == "R3600")
+            else if (cpu == "R3600")
             {
                 // On R3600 only the third box is used, whatever BatteryNo is passed.
                 this.txtbBattery3.ForeColor = Color.Black;
@@ -891,7 +891,7 @@ namespace XPAC_Utility
 
         private void btn_ComSaveReg_Click(object sender, EventArgs e)
         {
-            string cPU = GetCPU();
+            string cpu = GetCPU();
             if (this.rbtn_COMx.Checked)
             {
                 // Empty or non-numeric text reads 0. Values below 6 are raised to 6, and the box
@@ -907,7 +907,7 @@ namespace XPAC_Utility
                 SetReg(@"HKEY_LOCAL_MACHINE\LANNOTRA\COMPortIndex", (uint)iStartIndex);
                 if (this.rbtn_SeqOrder.Checked)
                 {
-                    if (cPU == "R3600")
+                    if (cpu == "R3600")
                     {
                         RegComPortInfo_R3600(3, iStartIndex);
                     }
@@ -921,7 +921,7 @@ namespace XPAC_Utility
                 }
                 else
                 {
-                    if (cPU == "R3600")
+                    if (cpu == "R3600")
                     {
                         RegComPortInfo_R3600(1, iStartIndex);
                     }
@@ -939,7 +939,7 @@ namespace XPAC_Utility
                 RegComPortInfo(2, 6);
                 if (this.rbtn_SeqOrder.Checked)
                 {
-                    if (cPU == "R3600")
+                    if (cpu == "R3600")
                     {
                         RegComPortInfo_R3600(2, 0);
                     }
@@ -951,7 +951,7 @@ namespace XPAC_Utility
                 }
                 else
                 {
-                    if (cPU == "R3600")
+                    if (cpu == "R3600")
                     {
                         RegComPortInfo_R3600(0, 0);
                     }
