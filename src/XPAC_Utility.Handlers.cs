@@ -43,11 +43,11 @@ namespace XPAC_Utility
                 SetReg("HKEY_LOCAL_MACHINE\\Drivers\\Display\\Intel\\ALL\\1\\General\\Refresh", value);
                 if (Display16Bit.Checked)
                 {
-                    SetReg("HKEY_LOCAL_MACHINE\\Drivers\\Display\\Intel\\ALL\\1\\General\\Depth", (uint)0x10);
+                    SetReg("HKEY_LOCAL_MACHINE\\Drivers\\Display\\Intel\\ALL\\1\\General\\Depth", 16);
                 }
                 else if (Display32Bit.Checked)
                 {
-                    SetReg("HKEY_LOCAL_MACHINE\\Drivers\\Display\\Intel\\ALL\\1\\General\\Depth", (uint)0x20);
+                    SetReg("HKEY_LOCAL_MACHINE\\Drivers\\Display\\Intel\\ALL\\1\\General\\Depth", 32);
                 }
             }
             else if (cpu == "LX800")
@@ -97,11 +97,11 @@ namespace XPAC_Utility
                 }
                 if (Display16Bit.Checked)
                 {
-                    key.SetValue("ColorDepth", 0x10);
+                    key.SetValue("ColorDepth", 16);
                 }
                 else if (Display32Bit.Checked)
                 {
-                    key.SetValue("ColorDepth", 0x20);
+                    key.SetValue("ColorDepth", 32);
                 }
                 key.Close();
             }
@@ -114,7 +114,7 @@ namespace XPAC_Utility
             string path = "";
             // Holds up to 256 characters. If the call fails, the result is "" and callers then
             // build a root-relative path.
-            StringBuilder lpFileName = new StringBuilder(0x100);
+            StringBuilder lpFileName = new StringBuilder(256);
             if (GetModuleFileName(IntPtr.Zero, lpFileName, lpFileName.Capacity) > 0)
             {
                 path = lpFileName.ToString();
@@ -229,7 +229,7 @@ namespace XPAC_Utility
                 PAC_Reg.RegSave("HKEY_LOCAL_MACHINE");
                 // Waits 3000 ms after saving the hive. The watchdog is then enabled to restart the
                 // device.
-                Thread.Sleep(0xbb8);
+                Thread.Sleep(3000);
                 Sys.WDT.EnableWatchDog(0, 1);
             }
         }
@@ -568,7 +568,7 @@ namespace XPAC_Utility
             // higher and serves the ports routed to the far end. For iType 3 with a start of 6,
             // num begins at 33. For iType 2 with a start of 0, num begins at 27, which gives num/8
             // = 3 and num%8+1 = 4, so the first port routed that way is MSD4.
-            int num = iStartIndex + 0x1b;
+            int num = iStartIndex + 27;
             for (int i = 0; i < strArray.Length; i++)
             {
                 for (int j = 1; j <= 8; j++)
@@ -748,7 +748,7 @@ namespace XPAC_Utility
             {
                 iStartIndex = 0;
             }
-            int num = iStartIndex + 0x1b;
+            int num = iStartIndex + 27;
             for (int i = 1; i <= 7; i++)
             {
                 for (int j = 0; j < 4; j++)
