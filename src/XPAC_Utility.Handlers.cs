@@ -174,25 +174,23 @@ namespace XPAC_Utility
         {
             PAC_Reg.RegSave("HKEY_LOCAL_MACHINE");
             byte[] buffer = new byte[2];
-            byte[] buffer2 = new byte[4];
             RegistryKey key = Registry.LocalMachine.OpenSubKey(@"init\BootVars");
-            string str = (string)key.GetValue("ProfileDir");
-            if (str.IndexOf("Default") >= 0)
+            string profileDir = (string)key.GetValue("ProfileDir");
+            if (profileDir.IndexOf("Default") >= 0)
             {
                 buffer[0] = 0x72;
                 buffer[1] = 0x21;
-                uint num = 0x238e1;
                 Memory.EnableEEPROM(true);
                 // This writes the same two marker bytes that radioButton1_CheckedChanged tests
                 // for. That test enables these menu items.
-                Memory.WriteMemory(num, buffer, 2, 1);
+                Memory.WriteMemory(0x238e1, buffer, 2, 1);
                 buffer[0] = 0;
                 buffer[1] = 0;
                 // The hash is taken over the two zeroed bytes and written right after them. The
                 // two values must be written as a pair.
-                buffer2 = ComputeHash(buffer);
+                byte[] hash = ComputeHash(buffer);
                 Memory.WriteMemory(0x239f0, buffer, 2, 1);
-                Memory.WriteMemory(0x239f3, buffer2, 4, 1);
+                Memory.WriteMemory(0x239f3, hash, 4, 1);
                 Memory.EnableEEPROM(false);
                 File.Delete(@"\System_Disk\Documents and Settings\User\user.hv");
             }
@@ -205,21 +203,19 @@ namespace XPAC_Utility
             // on Yes.
             DialogResult result = MessageBox.Show("Are you sure to reboot this device ?", "Warning !", MessageBoxButtons.YesNo, MessageBoxIcon.Information, MessageBoxDefaultButton.Button2);
             byte[] buffer = new byte[2];
-            byte[] buffer2 = new byte[4];
             RegistryKey key = Registry.LocalMachine.OpenSubKey(@"init\BootVars");
-            string str = (string)key.GetValue("ProfileDir");
-            if (str.IndexOf("Default") >= 0)
+            string profileDir = (string)key.GetValue("ProfileDir");
+            if (profileDir.IndexOf("Default") >= 0)
             {
                 buffer[0] = 0x72;
                 buffer[1] = 0x21;
-                uint num = 0x238e1;
                 Memory.EnableEEPROM(true);
-                Memory.WriteMemory(num, buffer, 2, 1);
+                Memory.WriteMemory(0x238e1, buffer, 2, 1);
                 buffer[0] = 0;
                 buffer[1] = 0;
-                buffer2 = ComputeHash(buffer);
+                byte[] hash = ComputeHash(buffer);
                 Memory.WriteMemory(0x239f0, buffer, 2, 1);
-                Memory.WriteMemory(0x239f3, buffer2, 4, 1);
+                Memory.WriteMemory(0x239f3, hash, 4, 1);
                 Memory.EnableEEPROM(false);
                 File.Delete(@"\System_Disk\Documents and Settings\User\user.hv");
             }
