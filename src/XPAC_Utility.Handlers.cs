@@ -52,26 +52,26 @@ namespace XPAC_Utility
             }
             else if (cpu == "LX800")
             {
-                string str2 = new string(' ', 0x20);
+                string geodeResolution;
 
                 // The Geode value is one string, such as "<Resolution> 60". Any index above 2
                 // falls back to 75 Hz.
                 switch (comboBox1.SelectedIndex)
                 {
                     case 0:
-                        str2 = Resolution + " 60";
+                        geodeResolution = Resolution + " 60";
                         break;
                     case 1:
-                        str2 = Resolution + " 70";
+                        geodeResolution = Resolution + " 70";
                         break;
                     case 2:
-                        str2 = Resolution + " 75";
+                        geodeResolution = Resolution + " 75";
                         break;
                     default:
-                        str2 = Resolution + " 75";
+                        geodeResolution = Resolution + " 75";
                         break;
                 }
-                SetReg("HKEY_LOCAL_MACHINE\\SOFTWARE\\Geode\\Resolution", str2, Resolution.Length);
+                SetReg("HKEY_LOCAL_MACHINE\\SOFTWARE\\Geode\\Resolution", geodeResolution, Resolution.Length);
             }
             else if (cpu == "R3600")
             {
@@ -390,15 +390,15 @@ namespace XPAC_Utility
                 // Users are enumerated by index until NTLMEnumUser returns false, and the count is
                 // rebuilt from zero.
                 int index = 0;
-                bool flag = true;
+                bool found = true;
                 string pszUser = new string(' ', 100);
                 FTPAccountIdx = 0;
-                while (flag)
+                while (found)
                 {
                     // The buffer size is reset before every call because it is passed by ref.
                     int pcchUser = 100;
-                    flag = NTLMEnumUser(index++, pszUser, ref pcchUser);
-                    if (flag)
+                    found = NTLMEnumUser(index++, pszUser, ref pcchUser);
+                    if (found)
                     {
                         ListViewItem item = new ListViewItem(pszUser + "\n");
                         item.SubItems.Add("****");
@@ -964,8 +964,8 @@ namespace XPAC_Utility
         public void ReadBKCP()
         {
             // Any value other than 1, including a missing value, selects the XP option.
-            uint num = GetReg(@"HKEY_LOCAL_MACHINE\LANNOTRA\RunningMode");
-            if (num == 1)
+            uint runningMode = GetReg(@"HKEY_LOCAL_MACHINE\LANNOTRA\RunningMode");
+            if (runningMode == 1)
             {
                 this.rbtnBKCPWP.Checked = true;
             }
