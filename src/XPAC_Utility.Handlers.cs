@@ -589,10 +589,10 @@ namespace XPAC_Utility
                             // Two module slots share one prefix. j from 1 to 4 gives (j+3)/4 = 1
                             // and j from 5 to 8 gives 2, so i = 0 reads slots 1 and 2 and i = 1
                             // reads slots 3 and 4.
-                            int moduleName = Sys.GetModuleName((byte)((i * 2) + ((j + 3) / 4)), ref lpModuleID);
+                            int moduleType = Sys.GetModuleName((byte)((i * 2) + ((j + 3) / 4)), ref lpModuleID);
                             // Port position within its own module, from 1 to 4. For example, j = 6
                             // gives 2.
-                            int num7 = (j > 4) ? (j - 4) : j;
+                            int portInModule = (j > 4) ? (j - 4) : j;
                             // Splits a running counter into a prefix row and a port number. A
                             // counter of 9 gives strArray[1] and port 2, which is MSB2.
                             int num8 = iStartIndex / 8;
@@ -603,7 +603,7 @@ namespace XPAC_Utility
                             // 0x72 take the low counter for all ports. Codes 0x8e, 0x70 and 0xd5
                             // take it for the first two ports, and 0xd3 takes it for the first
                             // port only. Every other port takes the high counter.
-                            switch (moduleName)
+                            switch (moduleType)
                             {
                                 case 0x90:
                                 case 0x72:
@@ -619,7 +619,7 @@ namespace XPAC_Utility
                                 case 0x8e:
                                 case 0x70:
                                 case 0xd5:
-                                    if (num7 > 2)
+                                    if (portInModule > 2)
                                     {
                                         key2.SetValue("Prefix", strArray[num10]);
                                         key2.SetValue("Dll", strArray[num10] + ".Dll");
@@ -636,7 +636,7 @@ namespace XPAC_Utility
                                     continue;
 
                                 case 0xd3:
-                                    if (num7 > 1)
+                                    if (portInModule > 1)
                                     {
                                         key2.SetValue("Prefix", strArray[num10]);
                                         key2.SetValue("Dll", strArray[num10] + ".Dll");
@@ -671,10 +671,10 @@ namespace XPAC_Utility
                         {
                             key2.SetValue("Prefix", "COM");
                             key2.SetValue("Dll", "COM.Dll");
-                            string str2 = "";
-                            int num12 = Sys.GetModuleName((byte)((i * 2) + ((j + 3) / 4)), ref str2);
-                            int num13 = (j > 4) ? (j - 4) : j;
-                            switch (num12)
+                            string lpModuleID = "";
+                            int moduleType = Sys.GetModuleName((byte)((i * 2) + ((j + 3) / 4)), ref lpModuleID);
+                            int portInModule = (j > 4) ? (j - 4) : j;
+                            switch (moduleType)
                             {
                                 case 0x90:
                                 case 0x72:
@@ -684,7 +684,7 @@ namespace XPAC_Utility
                                 case 0x8e:
                                 case 0x70:
                                 case 0xd5:
-                                    if (num13 > 2)
+                                    if (portInModule > 2)
                                     {
                                         key2.SetValue("Index", num++, RegistryValueKind.DWord);
                                     }
@@ -695,7 +695,7 @@ namespace XPAC_Utility
                                     continue;
 
                                 case 0xd3:
-                                    if (num13 > 1)
+                                    if (portInModule > 1)
                                     {
                                         key2.SetValue("Index", num++, RegistryValueKind.DWord);
                                     }
@@ -765,16 +765,16 @@ namespace XPAC_Utility
                         string lpModuleID = "";
                         // The module type is read once per slot. Each of its 4 ports then takes a
                         // counter by its position within the module, as in RegComPortInfo.
-                        int moduleName = Sys.GetModuleName((byte)i, ref lpModuleID);
+                        int moduleType = Sys.GetModuleName((byte)i, ref lpModuleID);
                         // Port position within its own module, from 1 to 4.
-                        int num7 = j + 1;
+                        int portInModule = j + 1;
                         // strArray holds one prefix a slot, so row r of a counter (counter / 8)
                         // is the entry 2 * r: MSA, MSB, MSC and MSD stand at 0, 2, 4 and 6.
                         int num8 = (iStartIndex / 8) * 2;
                         int num9 = (iStartIndex % 8) + 1;
                         int num10 = (num / 8) * 2;
                         int num11 = (num % 8) + 1;
-                        switch (moduleName)
+                        switch (moduleType)
                         {
                             case 0x90:
                             case 0x72:
@@ -789,7 +789,7 @@ namespace XPAC_Utility
                             case 0x8e:
                             case 0x70:
                             case 0xd5:
-                                if (num7 > 2)
+                                if (portInModule > 2)
                                 {
                                     key2.SetValue("Prefix", strArray[num10]);
                                     key2.SetValue("Dll", strArray[num10] + ".Dll");
@@ -806,7 +806,7 @@ namespace XPAC_Utility
                                 break;
 
                             case 0xd3:
-                                if (num7 > 1)
+                                if (portInModule > 1)
                                 {
                                     key2.SetValue("Prefix", strArray[num10]);
                                     key2.SetValue("Dll", strArray[num10] + ".Dll");
@@ -840,10 +840,10 @@ namespace XPAC_Utility
                     {
                         key2.SetValue("Prefix", "COM");
                         key2.SetValue("Dll", "VPCOM16550.Dll");
-                        string str2 = "";
-                        int num12 = Sys.GetModuleName((byte)i, ref str2);
-                        int num13 = j + 1;
-                        switch (num12)
+                        string lpModuleID = "";
+                        int moduleType = Sys.GetModuleName((byte)i, ref lpModuleID);
+                        int portInModule = j + 1;
+                        switch (moduleType)
                         {
                             case 0x90:
                             case 0x72:
@@ -853,7 +853,7 @@ namespace XPAC_Utility
                             case 0x8e:
                             case 0x70:
                             case 0xd5:
-                                if (num13 > 2)
+                                if (portInModule > 2)
                                 {
                                     key2.SetValue("Index", num++, RegistryValueKind.DWord);
                                 }
@@ -864,7 +864,7 @@ namespace XPAC_Utility
                                 break;
 
                             case 0xd3:
-                                if (num13 > 1)
+                                if (portInModule > 1)
                                 {
                                     key2.SetValue("Index", num++, RegistryValueKind.DWord);
                                 }
