@@ -29,7 +29,7 @@ namespace XPAC_Utility.Tests
             }).ToArray();
         }
 
-        // J15: each of the four modes gives every port its own name; a start below 6, or none, becomes 6.
+        // Each of the four modes gives every port its own name; a start below 6, or none, becomes 6.
         [Theory]
         [InlineData("ATOM", false, false, "6", 0, Own)]
         [InlineData("ATOM", true, false, "3", 1, Com6)]

@@ -15,7 +15,7 @@ namespace XPAC_Utility.Tests
             new DeviceTests().Click(args[0]);
         }
 
-        // J3, J14: the tools start from the folder of the running program.
+        // The tools start from the folder of the running program.
         [Theory]
         [InlineData("button1", "Configuration.exe")]
         [InlineData("butFileServerSetting", "Share_file_system_setting.exe")]
@@ -49,7 +49,7 @@ namespace XPAC_Utility.Tests
             Click("btnFTPLogin_Add");
         }
 
-        // J11: accounts are listed, added, refused for bad input and deleted.
+        // Accounts are listed, added, refused for bad input and deleted.
         [Fact]
         public void FtpAccountsAreListedAddedAndDeleted()
         {
@@ -90,7 +90,7 @@ namespace XPAC_Utility.Tests
             Assert.Equal(color, box.ForeColor);
         }
 
-        // J12: OK in black, a blinking red low-power text, R3600's one box, CPUtype 2's third battery and temperature.
+        // OK in black, a blinking red low-power text, R3600's one box, CPUtype 2's third battery and temperature.
         [Fact]
         public void BatteriesAndTemperatureAreShown()
         {

@@ -34,7 +34,7 @@ namespace XPAC_Utility.Tests
             return Get<MenuItem>("menuItem3").Enabled;
         }
 
-        // J4: mode 2 enables Save and Reboot; mode 1 only once a Save has written the marker.
+        // Mode 2 enables Save and Reboot; mode 1 only once a Save has written the marker.
         [Fact]
         public void RegistryModeSetsFlagsAndMenu()
         {
@@ -52,7 +52,7 @@ namespace XPAC_Utility.Tests
             Assert.Equal(Enumerable.Repeat(Reboot, 4), Messages);
         }
 
-        // J5: the marker, the zeroed pair and its hash, and the user hive, only for a Default profile.
+        // The marker, the zeroed pair and its hash, and the user hive, only for a Default profile.
         [Fact]
         public void SaveWritesMarkerForDefaultProfileOnly()
         {
@@ -78,7 +78,7 @@ namespace XPAC_Utility.Tests
             Assert.Equal(MD5.Create().ComputeHash(new byte[2]).Take(4), Eeprom(0x239f3, 4));
         }
 
-        // J6: the marker is written whatever the answer; only Yes restarts the device.
+        // The marker is written whatever the answer; only Yes restarts the device.
         [Fact]
         public void RebootAsksFirst()
         {
@@ -101,7 +101,7 @@ namespace XPAC_Utility.Tests
             Assert.Equal(Enumerable.Repeat("Are you sure to reboot this device ?", 2), Messages);
         }
 
-        // J7, J8: FTP server and anonymous login on and off.
+        // FTP server and anonymous login on and off.
         [Fact]
         public void FtpSwitchesWriteTheirFlags()
         {
@@ -113,7 +113,7 @@ namespace XPAC_Utility.Tests
             Assert.Equal(new object[] { 0, 1 }, new[] { Reg(@"Comm\FTPD", "IsEnabled"), Reg(@"Comm\FTPD", "AllowAnonymous") });
         }
 
-        // J9, J10: the FTP and HTTP folders are saved, then the reboot prompt.
+        // The FTP and HTTP folders are saved, then the reboot prompt.
         [Fact]
         public void FoldersAreSaved()
         {
@@ -126,7 +126,7 @@ namespace XPAC_Utility.Tests
             Assert.Equal(Enumerable.Repeat("You must Reboot your XPAC to effect setting", 2), Messages);
         }
 
-        // J13: autorun on writes the launch path, off writes "".
+        // Autorun on writes the launch path, off writes "".
         [Fact]
         public void AutorunSetsLaunchPath()
         {

@@ -6,7 +6,7 @@ namespace XPAC_Utility.Tests
 {
     public class StartAndDisplayTests : FormTest
     {
-        // J1: Program.Main opens the main window with the running mode read from the registry.
+        // Program.Main opens the main window with the running mode read from the registry.
         [Theory]
         [InlineData(1, true)]
         [InlineData(0, false)]
@@ -34,7 +34,7 @@ namespace XPAC_Utility.Tests
             Assert.Equal(wp, shownWP);
         }
 
-        // J2: each CPU keeps the chosen resolution, refresh rate and depth in its own place.
+        // Each CPU keeps the chosen resolution, refresh rate and depth in its own place.
         [Fact]
         public void DisplayWritesEachCpusSettings()
         {
